@@ -639,3 +639,32 @@ public class PDTable : ParamData
         return null;
     }
 }
+
+/// <summary>
+/// An ordered list of values of any type, read back by index.
+/// </summary>
+public class PDArray : ParamData
+{
+    private List<ParamData> mData;
+
+    public PDArray()
+    {
+        SetDataType(EPDType.Array);
+        mData = new List<ParamData>();
+    }
+
+    public int Count()
+    {
+        return mData.Count;
+    }
+
+    public void Add(ParamData data)
+    {
+        mData.Add(data);
+    }
+
+    public ParamData Get(int index)
+    {
+        return mData[index];
+    }
+}
