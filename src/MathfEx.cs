@@ -58,7 +58,7 @@ class MathfEx
         }
         else if (curAngle < centerAngle - 180)
         {
-            curAngle = 360 - centerAngle + curAngle;
+            curAngle = 360 + curAngle;
         }
         return (curAngle <= centerAngle) ? -1 : 1;
     }

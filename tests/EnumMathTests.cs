@@ -29,7 +29,10 @@ public class EnumMathTests
 
         Assert.Equal(1, MathfEx.GetAngleSide(10, 20));
         Assert.Equal(-1, MathfEx.GetAngleSide(10, 5));
+        // Wrapped past 0 from either side of the centre.
         Assert.Equal(-1, MathfEx.GetAngleSide(10, 350));
+        Assert.Equal(1, MathfEx.GetAngleSide(350, 10));
+        Assert.Equal(1, MathfEx.GetAngleSide(200, 10));
         Assert.Equal(-1, MathfEx.GetAngleSide(350, 340));
     }
 }
