@@ -139,20 +139,20 @@ public class CarWheelCollision
         // ---- for repair ----
         if ( Mathf.Approximately(ret, 0.0f))
         {
-            var dir1 = bwPick.mTransform.position - fwPick.mTransform.position;
-            var aa = Vector3.Angle(new Vector3(0.0f, dir.y, dir.z), new Vector3(0.0f, dir1.y, dir1.z));
+            var wheelDir = bwPick.mTransform.position - fwPick.mTransform.position;
+            var angleDiff = Vector3.Angle(new Vector3(0.0f, dir.y, dir.z), new Vector3(0.0f, wheelDir.y, wheelDir.z));
             // 轮子角度不应该这么大的角度差..此时计算是不正确
-            if (aa > 5.0f)
+            if (angleDiff > 5.0f)
                 return ret;
 
             // 轮子比碰撞点低( 碰太深了)
             if (fwPick.mTransform.position.y < fwPick.mCurRaycastPick.point.y)
             {
-                ret -= aa;
+                ret -= angleDiff;
             }
             else if (bwPick.mTransform.position.y < bwPick.mCurRaycastPick.point.y)
             {
-                ret += aa;
+                ret += angleDiff;
             }
         }
         // ---- for repair ---- end
@@ -169,8 +169,6 @@ public class CarWheelCollision
         CarRaycastPick leftPick = GetWheelPick(EWHEEL_POS.LEFT);
         CarRaycastPick rightPick = GetWheelPick(EWHEEL_POS.RIGHT);
 
-        Vector3 leftNormal = leftPick.mCurRaycastPick.normal;
-        Vector3 rightNormal = rightPick.mCurRaycastPick.normal;
         Vector3 dir = (rightPick.mCurRaycastPick.point - leftPick.mCurRaycastPick.point);
         float ret = Vector3.Angle(dir, new Vector3(dir.x, 0.0f, dir.z));
         if (rightPick.mCurRaycastPick.point.y < leftPick.mCurRaycastPick.point.y)

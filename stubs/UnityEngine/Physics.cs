@@ -23,7 +23,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public Vector3 normal;
         public Transform transform;
     }
 
@@ -72,7 +71,6 @@ namespace UnityEngine
                 {
                     nearest = distance;
                     hitInfo.point = new Vector3(origin.x + dir.x * distance, origin.y + dir.y * distance, origin.z + dir.z * distance);
-                    hitInfo.normal = plane.mNormal;
                     hitInfo.transform = plane.mTransform;
                 }
             }
