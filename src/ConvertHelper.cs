@@ -354,7 +354,7 @@ public class ConvertHelper
                 {
                     temp = Convert.ToByte( stArry[i] ) ;
                     // Each byte is scaled to the range 0–1. For example, 128 becomes about 0.502.
-                    ret[i] = ( float )( temp ) / ( float )( 255 ) ;
+                    ret[i] = ( float )( temp ) / 255.0f ;
                 }
             }
             else
