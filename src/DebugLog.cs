@@ -35,7 +35,7 @@ public class DebugLog
 
     /// <summary>
     /// message must not be null because ToString is called on it. The Type overloads add the type
-    /// name in brackets before the time prefix.
+    /// name in brackets after the time prefix.
     /// </summary>
     public static void Log(object message, UnityEngine.Object context)
     {
