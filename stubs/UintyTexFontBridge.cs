@@ -15,7 +15,6 @@ public class UintyTexFontBridge
     }
 
     private static Dictionary<int, TextSettings> sTextures = new Dictionary<int, TextSettings>();
-    private static Queue<int> sRenderQueue = new Queue<int>();
 
     public static void _UintyTexFont_AddTexture(int textureID, string text, string fontName, int fontSize, bool isBold, bool isItalic, UnityTexFont.Align align, int maxWidthPixels, int maxHeightPixels)
     {
@@ -68,17 +67,15 @@ public class UintyTexFontBridge
         return TextureSize(_UintyTexFont_GetTextHeight(textureID));
     }
 
+    /// <summary>
+    /// The stand-in draws no pixels, so there is nothing to queue or render.
+    /// </summary>
     public static void _UintyTexFont_RefreshTexture(int textureID)
     {
-        sRenderQueue.Enqueue(textureID);
     }
 
-    /// <summary>
-    /// Takes every queued id; the stand-in has nothing to draw them with.
-    /// </summary>
     public static void _UintyTexFont_ProcessRender()
     {
-        sRenderQueue.Clear();
     }
 
     public static void _UintyTexFont_RemoveTexture(int textureID)
